@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class MultiplyVolumeWithGameSpeed : MonoBehaviour
+{
+    private float initialValue;
+    private float lastValue = -1;
+
+    void Start()
+    {
+        initialValue = GetComponent<AudioSource>().volume;
+    }
+
+    void Update()
+    {
+        float newValue = MainScript.instance.GameSpeedNormalized;
+
+        // Only acts when the game speed changes, so Play is not called every frame.
+        if(newValue != lastValue)
+        {
+            if(newValue != 0 && !GetComponent<AudioSource>().isPlaying)
+            {
+                GetComponent<AudioSource>().Play();
+            }
+
+            GetComponent<AudioSource>().volume = MainScript.instance.GameSpeedNormalized * initialValue;
+            lastValue = newValue;
+
+            // The source is disabled at speed 0. Play is issued again once the speed is nonzero.
+            GetComponent<AudioSource>().enabled = newValue != 0;
+        }
+    }
+}
