@@ -95,7 +95,7 @@ public class AdvertisementHandler : MonoBehaviour
                 GoogleAnalyticsHandler.ShowAd();
                 Debug.Log("Unity Advertisement has been shown");
             }
-            else
+            else if (!admobSuccess)
             {
                 GoogleAnalyticsHandler.AdNotReady();
                 Debug.Log("Unity Advertisements not ready");

@@ -42,6 +42,6 @@ public class TVOSDrag : MapDrag
 
     public override void FingerUp(Vector2 screenPosition, int idx)
     {
-        this.idx = idx;
+        this.idx = -1;
     }
 }

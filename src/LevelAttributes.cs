@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelAttributes : MonoBehaviour
+{
+    public int id;
+}

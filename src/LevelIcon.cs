@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelIcon : MonoBehaviour
+{
+    public Worlds world;
+    public LevelIconState iconState = LevelIconState.Locked;
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Each frame, its sprite's alpha is the parent sprite's alpha times multiplicator.
+/// </summary>
+public class ParentTransparencyAdopter : MonoBehaviour
+{
+    public float multiplicator = 1;
+
+    void Update()
+    {
+        Color color = GetComponent<SpriteRenderer>().color;
+        color.a = transform.parent.GetComponent<SpriteRenderer>().color.a * multiplicator;
+        GetComponent<SpriteRenderer>().color = color;
+    }
+}

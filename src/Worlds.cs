@@ -1,0 +1,5 @@
+public enum Worlds
+{
+    Wastelands,
+    TimeLabyrinth
+}
