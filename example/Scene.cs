@@ -9,7 +9,7 @@ using UnityEngine;
 
 public static class Scene
 {
-    public const string GameBus = "Game";
+    const string GameBus = "Game";
 
     static readonly List<GameObject> inactive = new List<GameObject>();
 

@@ -117,7 +117,6 @@ namespace UnityEngine
 
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
 
         public T GetComponent<T>() where T : Component
         {
@@ -308,7 +307,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, C, V, X, Escape
+        C, V, X, Escape
     }
 
     /// <summary>
