@@ -9,8 +9,9 @@ public class ParentTransparencyAdopter : MonoBehaviour
 
     void Update()
     {
-        Color color = GetComponent<SpriteRenderer>().color;
+        SpriteRenderer sprite = GetComponent<SpriteRenderer>();
+        Color color = sprite.color;
         color.a = transform.parent.GetComponent<SpriteRenderer>().color.a * multiplicator;
-        GetComponent<SpriteRenderer>().color = color;
+        sprite.color = color;
     }
 }
