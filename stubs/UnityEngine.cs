@@ -201,6 +201,11 @@ namespace UnityEngine
         internal static List<Coroutine> running = new List<Coroutine>();
         internal bool started;
 
+        /// <summary>
+        /// Not destroyed, enabled, on an active object: Unity calls its Start and Update.
+        /// </summary>
+        internal bool Runs => this && enabled && gameObject.activeSelf;
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Coroutine coroutine = new Coroutine { owner = this, routine = routine };
@@ -227,7 +232,7 @@ namespace UnityEngine
             List<MonoBehaviour> scripts = GameObject.all.Where(go => go.activeSelf).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
             foreach (MonoBehaviour script in scripts)
             {
-                if (!script.started && script && script.enabled && script.gameObject.activeSelf)
+                if (!script.started && script.Runs)
                 {
                     script.started = true;
                     script.Send("Start");
@@ -235,7 +240,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour script in scripts)
             {
-                if (script.started && script && script.enabled && script.gameObject.activeSelf)
+                if (script.started && script.Runs)
                 {
                     script.Send("Update");
                 }
