@@ -41,6 +41,7 @@ public class AmbientSounds : MonoBehaviour
     void LevelStarted()
     {
         windEnabled = false;
+        wind.Stop();
         lowPassFilterHandler.enabled = false;
 
         if (MainScript.instance.CurrentLevelAttributes)
@@ -51,7 +52,7 @@ public class AmbientSounds : MonoBehaviour
                 wind.Play();
             }
 
-            if(MainScript.instance.CurrentLevelIcon.world == Worlds.TimeLabyrinth)
+            if(MainScript.instance.CurrentLevelIcon && MainScript.instance.CurrentLevelIcon.world == Worlds.TimeLabyrinth)
             {
                 lowPassFilterHandler.enabled = true;
             }

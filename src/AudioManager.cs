@@ -115,7 +115,7 @@ public class AudioManager : MonoBehaviour
             }
         }
 
-        MasterAudio.FireCustomEvent(eventName, transform.position, true /* logMissingEvents */);
+        MasterAudio.FireCustomEvent(eventName, origin, true /* logMissingEvents */);
     }
 
     public event StereoCallback OnStereoSoundPlayed;

@@ -17,6 +17,10 @@ public class MultiplyVolumeWithGameSpeed : MonoBehaviour
         // Only acts when the game speed changes, so Play is not called every frame.
         if(newValue != lastValue)
         {
+            // The source is disabled at speed 0, and enabled again before Play, which a disabled
+            // source ignores.
+            GetComponent<AudioSource>().enabled = newValue != 0;
+
             if(newValue != 0 && !GetComponent<AudioSource>().isPlaying)
             {
                 GetComponent<AudioSource>().Play();
@@ -24,9 +28,6 @@ public class MultiplyVolumeWithGameSpeed : MonoBehaviour
 
             GetComponent<AudioSource>().volume = MainScript.instance.GameSpeedNormalized * initialValue;
             lastValue = newValue;
-
-            // The source is disabled at speed 0. Play is issued again once the speed is nonzero.
-            GetComponent<AudioSource>().enabled = newValue != 0;
         }
     }
 }

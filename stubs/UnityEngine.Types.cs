@@ -141,9 +141,12 @@ namespace UnityEngine
 
         public bool isPlaying { get; private set; }
 
+        /// <summary>
+        /// A disabled source ignores Play.
+        /// </summary>
         public void Play()
         {
-            isPlaying = true;
+            isPlaying = enabled;
         }
 
         public void Stop()

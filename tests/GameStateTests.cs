@@ -29,6 +29,11 @@ public class GameStateTests : SceneTest
         Frame();
         Assert.Equal(volume, Wind.volume);
         Assert.True(LowPass.enabled);
+
+        GameObject level = new GameObject("Level without icon");
+        level.AddComponent<LevelAttributes>();
+        Main.RestartLevel(level);
+        Assert.False(LowPass.enabled);
     }
 
     [Fact]
