@@ -35,10 +35,7 @@ public class AudioTests : SceneTest
     [Fact]
     public void StartRestoresSoundSavedOff()
     {
-        SaveAndLoad.SoundActivated = false;
-        Engine.Unload();
-        Scene.Build();
-        Frame();
+        Load(false);
 
         Assert.False(Audio.playSound);
         Assert.Equal(0, AudioListener.volume);

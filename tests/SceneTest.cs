@@ -14,8 +14,16 @@ public abstract class SceneTest
 {
     protected SceneTest()
     {
+        Load(true);
+    }
+
+    /// <summary>
+    /// Leaves the scene and starts it anew with the sound setting as saved.
+    /// </summary>
+    protected static void Load(bool soundActivated)
+    {
         Engine.Unload();
-        SaveAndLoad.SoundActivated = true;
+        SaveAndLoad.SoundActivated = soundActivated;
         Scene.Build();
         Frame();
     }
