@@ -101,10 +101,8 @@ public class SimpleProximityBasedSound : MonoBehaviour
         {
             DarkTonic.MasterAudio.MasterAudio.AudioGroupInfo info = DarkTonic.MasterAudio.MasterAudio.AudioSourcesBySoundType[audioGroup];
 
-            DarkTonic.MasterAudio.MasterAudioGroup group = info.Group;
-
             // One variation is picked at random, once per Awake.
-            DarkTonic.MasterAudio.SoundGroupVariation variation = group.groupVariations[Random.Range(0, info.Group.groupVariations.Count)];
+            DarkTonic.MasterAudio.SoundGroupVariation variation = info.Group.groupVariations[Random.Range(0, info.Group.groupVariations.Count)];
 
             initialVolume = info.Group.groupMasterVolume;
 
